@@ -78,14 +78,12 @@ namespace VetGuard_GUI
             foreach (string sLine in strLines)
             {
                 // check if correct name of type and data are separated and is in correct location
-                if (sLine.IndexOf(':') == -1 || sLine.IndexOf(' ') == -1)
+                if (sLine.IndexOf(':') == -1 || sLine.IndexOf(' ') < sLine.IndexOf(':'))
                     throw new ArgumentException("Wrong line format", "General");
 
                 // get name of type and data
                 string strType = sLine.Substring(0, sLine.IndexOf(":"));
-                // The part between the first colon and the first space is the data kind, so a line
-                // needs the colon before the space; otherwise the length goes negative and
-                // Substring throws ArgumentOutOfRangeException rather than ArgumentException.
+                // The part between the first colon and the first space is the data kind.
                 string strData = sLine.Substring(sLine.IndexOf(":") + 1, sLine.IndexOf(" ") - sLine.IndexOf(":") - 1);
 
                 // load numbers in seperate array
@@ -179,16 +177,15 @@ namespace VetGuard_GUI
                         {
                             case "SW":
                                 // Only the first token is checked, and it must be exactly seven
-                                // characters; a VERS line with nothing after the space would fail
-                                // here with IndexOutOfRangeException.
-                                if (strValues[0].Count() == 7)
+                                // characters.
+                                if (strValues.Length > 0 && strValues[0].Count() == 7)
                                     q_sw_version.Enqueue(strValues[0]);
                                 else
                                     throw new ArgumentException("Data out of range", "SW version");
                                 break;
 
                             case "HW":
-                                if (strValues[0].Count() == 7)
+                                if (strValues.Length > 0 && strValues[0].Count() == 7)
                                     q_hw_version.Enqueue(strValues[0]);
                                 else
                                     throw new ArgumentException("Data out of range", "HW version");
