@@ -553,7 +553,7 @@ namespace VetGuard_GUI
         public C_Temp_Param(int status, int integral, int dec)
         {
             iStatus = status;
-            dTemp = integral + (double)(dec/10d);
+            dTemp = integral + dec/10d;
         }
 
         #endregion
