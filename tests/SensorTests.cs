@@ -4,7 +4,7 @@ using Xunit;
 namespace VetGuard_GUI.Tests
 {
     /// <summary>
-    /// The parser's jobs through C_Sensor.Add, and its error paths
+    /// The lines C_Sensor.Add reads, and its error paths
     /// </summary>
     public class SensorTests
     {
